@@ -26,8 +26,8 @@ namespace WpfApp12025_03_23
                 bool validAnswer = false;
 
                 // Any input other than exactly "1" or "2" just reprints the warning and reads
-                // again. This includes surrounding spaces and the null returned at the end of
-                // input.
+                // again. This includes surrounding spaces. At the end of input the menu ends and
+                // the window opens.
                 while (!validAnswer)
                 {
                     switch (Console.ReadLine())
@@ -40,6 +40,8 @@ namespace WpfApp12025_03_23
                             sType = ".jpeg";
                             validAnswer = true;
                             break;
+                        case null:
+                            return;
                         default:
                             Console.WriteLine("Invalid Answer");
                             break;
@@ -73,7 +75,7 @@ namespace WpfApp12025_03_23
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-
+            AddStartHereOption();
         }
 
         private void saveClipboardToPng(string sPath, string sType)
