@@ -49,7 +49,7 @@ namespace WpfApp12025_03_23
                 }
 
                 string sPath = Environment.CurrentDirectory;
-                saveClipboardToPng(sPath, sType.Replace("\r", ""));
+                saveClipboardImage(sPath, sType.Replace("\r", ""));
             }
         }
 
@@ -78,7 +78,7 @@ namespace WpfApp12025_03_23
             AddStartHereOption();
         }
 
-        private void saveClipboardToPng(string sPath, string sType)
+        private void saveClipboardImage(string sPath, string sType)
         {
             // The time is read once so the name reflects when the save started. The format uses
             // dots instead of colons because Windows does not allow colons in file names.
