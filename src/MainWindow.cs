@@ -95,10 +95,10 @@ namespace WpfApp12025_03_23
                         BitmapSource bmp = Clipboard.GetImage();
 
                         // Create a file stream.
-                        string folder_path = sPath + "\\" + time.ToString("yyyy-MM-dd HH.mm.ss") + sType; // Just to be more organized.
+                        string file_path = sPath + "\\" + time.ToString("yyyy-MM-dd HH.mm.ss") + sType; // Just to be more organized.
                         // FileMode.Create replaces an existing file, so two saves in the same
                         // second with the same type end up as a single file.
-                        using (FileStream fileStream = new FileStream(folder_path, FileMode.Create))   // changing to jpg and png!
+                        using (FileStream fileStream = new FileStream(file_path, FileMode.Create))   // changing to jpg and png!
 
                         {
                             // Any extension other than ".png" falls through to the JPEG encoder,
@@ -123,7 +123,7 @@ namespace WpfApp12025_03_23
                         }
 
                         Console.WriteLine("------------------------");
-                        Console.WriteLine("[Image saved successfully at: " + folder_path + "]");
+                        Console.WriteLine("[Image saved successfully at: " + file_path + "]");
                         Console.WriteLine("------------------------");
                     }
                     else
